@@ -513,8 +513,8 @@ namespace BirdWatch
         }
 
         /// <summary>
-        /// Same walk-and-turn logic as BirdClick, but it also disables the items and records the
-        /// result in CorrectItem. MoveMainChar_Elapsed reads only CorrectBird.
+        /// Same walk-and-turn logic as BirdClick, but it records the result in CorrectItem.
+        /// MoveMainChar_Elapsed reads only CorrectBird.
         /// </summary>
         private void ItemClick(float itmx, float itmy, bool CorrectI)
         {
@@ -1192,9 +1192,9 @@ namespace BirdWatch
         {
             if (BusyMoving == false)
             {
-                // Only the birds are disabled here. Items stay clickable, but BusyMoving already
-                // blocks them from starting another move.
+                // The birds and the items are locked until HideCorrect or HideWrong unlocks them.
                 DisableAll();
+                DisableAllItems();
                 CorrectBird = CorrectB;
                 // Set before the animation starts, so a second tap during the walk is dropped.
                 BusyMoving = true;

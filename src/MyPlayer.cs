@@ -36,13 +36,12 @@ namespace BirdWatch
             // would then throw.
             player1 = MediaPlayer.Create(cont, Resource.Raw.rightchoice);
             player1.Start();
-            // The handler closes over the static field, not the local instance, so it releases
-            // whatever player1 holds when the clip ends. If another clip reassigned player1 in the
-            // meantime, this releases the newer player and the earlier one is never released.
+            // The handler releases the player whose clip ended, which another clip may already
+            // have replaced in player1.
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
 
         }
@@ -57,8 +56,8 @@ namespace BirdWatch
             player2.Start();
             player2.Completion += (sender, e) =>
             {
-                player2.Release();
-                player2.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
 
         }
@@ -72,8 +71,8 @@ namespace BirdWatch
             player3.Start();
             player3.Completion += (sender, e) =>
             {
-                player3.Release();
-                player3.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
 
@@ -107,8 +106,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayCorrectGR(Context cont)
@@ -117,8 +116,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayCorrectRO(Context cont)
@@ -127,8 +126,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayCorrectIT(Context cont)
@@ -137,8 +136,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
 
@@ -148,8 +147,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayWrongGR(Context cont)
@@ -158,8 +157,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayWrongRO(Context cont)
@@ -168,8 +167,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayWrongIT(Context cont)
@@ -178,8 +177,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
 
@@ -193,8 +192,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayCongGR(Context cont)
@@ -203,8 +202,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayCongRO(Context cont)
@@ -213,8 +212,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayCongIT(Context cont)
@@ -223,8 +222,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         /// <summary>
@@ -236,8 +235,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayLevelCompleteGR(Context cont)
@@ -246,8 +245,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayLevelCompleteRO(Context cont)
@@ -256,8 +255,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
         public static void PlayLevelCompleteIT(Context cont)
@@ -266,8 +265,8 @@ namespace BirdWatch
             player1.Start();
             player1.Completion += (sender, e) =>
             {
-                player1.Release();
-                player1.Dispose();
+                ((MediaPlayer)sender).Release();
+                ((MediaPlayer)sender).Dispose();
             };
         }
     }
