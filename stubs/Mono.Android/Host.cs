@@ -116,7 +116,7 @@ namespace AndroidHost
             return text.ToString();
         });
 
-        public static T Invoke<T>(Func<T> function)
+        static T Invoke<T>(Func<T> function)
         {
             if (Thread.CurrentThread == ui) return function();
             var result = new TaskCompletionSource<T>();
