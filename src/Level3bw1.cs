@@ -45,6 +45,7 @@ namespace BirdWatch
         ImageView _BirdToSpot, _BirdToSpot2, _correctbird, _mainchar;
         ImageView[] _Birds, _ToHide;
         readonly List<View> Scene = new List<View>();
+        View[] Hint;
         readonly bool[] Photographed = new bool[5];
         int TimerCounter = 1, PipeCounter = 0, BirdGlowCounter = 1, BirdClicked = 0, CorrectBirdsFound = 0;
         int SecondsRemaining = 189;
@@ -110,6 +111,7 @@ namespace BirdWatch
             Scene.AddRange(_Birds);
             Scene.Add(_mainchar);
             Scene.Add(_BirdToSpot);
+            Hint = new View[] { _TakePhotosText, _BirdToSpot2 };
 
             ContinueTXT.Click += ContinueTXT_Click;
             for (int bird = 1; bird <= _Birds.Length; bird++)
@@ -274,7 +276,7 @@ namespace BirdWatch
 
         private void HideMessageOnBird_Elapsed(object sender, ElapsedEventArgs e)
         {
-            RunOnUiThread(() => Fade(0, 1250, new View[] { _TakePhotosText, _BirdToSpot2 }));
+            RunOnUiThread(() => Fade(0, 1250, Hint));
         }
 
         private void StopTimers()
@@ -300,7 +302,7 @@ namespace BirdWatch
 
         private void HideWrong_Elapsed(object sender, ElapsedEventArgs e)
         {
-            RunOnUiThread(() => Fade(0, 1250, new View[] { _TakePhotosText, _BirdToSpot2 }));
+            RunOnUiThread(() => Fade(0, 1250, Hint));
             BusyMoving = false;
             EnableAll();
         }
@@ -395,7 +397,7 @@ namespace BirdWatch
             RunOnUiThread(() =>
             {
                 LLTryAgain.BringToFront();
-                Fade(1, 1250, new View[] { _TakePhotosText, _BirdToSpot2 });
+                Fade(1, 1250, Hint);
             });
         }
 
@@ -431,13 +433,13 @@ namespace BirdWatch
         {
             if (TimerCounter == 1)
             {
-                RunOnUiThread(() => Fade(1, 2000, new View[] { _TakePhotosText, _BirdToSpot2 }));
+                RunOnUiThread(() => Fade(1, 2000, Hint));
                 StartTimer.Interval = 5000;
                 StartTimer.Enabled = true;
             }
             else if (TimerCounter == 2)
             {
-                RunOnUiThread(() => Fade(0, 2500, new View[] { _TakePhotosText, _BirdToSpot2 }));
+                RunOnUiThread(() => Fade(0, 2500, Hint));
                 StartTimer.Interval = 2500;
                 StartTimer.Enabled = true;
             }
