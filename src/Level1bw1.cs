@@ -76,12 +76,24 @@ namespace BirdWatch
         bool BusyMoving = false;
 
         /// <summary>
-        /// Back always opens MainActivity. The timers of this screen are not stopped here.
+        /// Back always opens MainActivity, once the timers of this screen are stopped.
         /// </summary>
         public override void OnBackPressed()
         {
+            StopAllTimers();
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.slideRight_in, Resource.Animation.slideRight_out);
+        }
+        /// <summary>
+        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// </summary>
+        private void StopAllTimers()
+        {
+            foreach (var timer in new[] { ChangeTextBirdTimer, scaleTimer, Level2Timer, inttimer, BirdAnimationTimer, TimeTick, StartLevel2,
+                StartTimer, GameTimer, HideTimer, HideCorrect, MoveMainChar, PipeTimer, BlinkSearching, HideWrong, HideMessageOnBird })
+            {
+                timer.Stop();
+            }
         }
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -252,8 +264,7 @@ namespace BirdWatch
         }
         /// <summary>
         /// This runs once a second only when MyDiff is 1, starting from 189 seconds. On reaching 0
-        /// it stops play and offers a restart through ContinueTXT. Because the tick itself keeps
-        /// running, this branch repeats every second afterwards.
+        /// it stops play, the tick itself and the birds, and offers a restart through ContinueTXT.
         /// </summary>
         private void TimeTick_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -270,6 +281,10 @@ namespace BirdWatch
                 MoveMainChar.Enabled = false;
                 PipeTimer.Enabled = false;
                 BlinkSearching.Enabled = false;
+                TimeTick.Enabled = false;
+                HideWrong.Enabled = false;
+                HideMessageOnBird.Enabled = false;
+                DisableAll();
                 RestartLevel = true;
                 if(MyValues.MyLanguage == 0)
                 {
@@ -323,8 +338,7 @@ namespace BirdWatch
                 });
             }
 
-            // The caption is rewritten on every tick, including after time runs out, so it keeps
-            // showing 0.
+            // The caption is rewritten on every tick, the last one included, so it ends on 0.
             if (MyValues.MyLanguage == 0) {
                 RunOnUiThread(() => {
                     TimerWithInst.Text = "Find the correct bird!\nTime remaining: " + SecondsRemaining.ToString(); });
@@ -344,11 +358,13 @@ namespace BirdWatch
             
         }
         /// <summary>
-        /// RestartLevel is set only by the countdown expiring. Otherwise this tap follows a win, so
-        /// the players are disposed before moving on to the next level.
+        /// RestartLevel is set only by the countdown expiring. Otherwise this tap follows a win. On
+        /// either path the timers stop and the players are disposed before the next screen starts.
         /// </summary>
         private void ContinueTXT_Click(object sender, EventArgs e)
         {
+            StopAllTimers();
+            MyPlayer.DisposeAll();
             if(RestartLevel)
             {
                 StartActivity(typeof(Level1bw1));
@@ -356,7 +372,6 @@ namespace BirdWatch
             }
             else
             {
-                MyPlayer.DisposeAll();
                 StartActivity(typeof(Level1bw2));
                 OverridePendingTransition(Resource.Animation.slideRight_in, Resource.Animation.slideRight_out);
             }
@@ -609,14 +624,14 @@ namespace BirdWatch
             }
         }
         /// <summary>
-        /// Birds 1, 3 and 4 count as correct and 2 and 5 as wrong. BirdClicked is assigned even
-        /// when BirdClick ignored the tap because a move was running, so HideCorrect can act on the
-        /// last bird tapped rather than the one walked to.
+        /// Birds 1, 3 and 4 count as correct and 2 and 5 as wrong. BirdClicked is assigned only
+        /// when no move is running, so a tap that BirdClick ignores leaves HideCorrect acting on
+        /// the bird walked to.
         /// </summary>
         private void _Bird1_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 1; }
             BirdClick(_Bird1.GetX(), _Bird1.GetY(), true);
-            BirdClicked = 1;
         }
         /// <summary>
         /// On Bird2 and Bird5, a second tap on the bird just picked while idle only repeats the
@@ -657,19 +672,19 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 2; }
                 BirdClick(_Bird2.GetX(), _Bird2.GetY(), false);
-                BirdClicked = 2;
             }
         }
         private void _Bird3_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 3; }
             BirdClick(_Bird3.GetX(), _Bird3.GetY(), true);
-            BirdClicked = 3;
         }
         private void _Bird4_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 4; }
             BirdClick(_Bird4.GetX(), _Bird4.GetY(), true);
-            BirdClicked = 4;
         }
         private void _Bird5_Click(object sender, EventArgs e)
         {
@@ -706,8 +721,8 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 5; }
                 BirdClick(_Bird5.GetX(), _Bird5.GetY(), false);
-                BirdClicked = 5;
             }
         }
         /// <summary>
@@ -918,14 +933,15 @@ namespace BirdWatch
         }
         /// <summary>
         /// This fades and lifts the photographed bird, then unlocks taps. After three correct
-        /// photos the countdown stops and Level2Timer begins the end sequence. Tapping the same
-        /// correct bird again still raises the count, because nothing removes its click handler.
+        /// photos the countdown stops and Level2Timer begins the end sequence. The photographed
+        /// bird loses its click handler, so tapping it again does not raise the count.
         /// </summary>
         private void HideCorrect_Elapsed(object sender, ElapsedEventArgs e)
         {
             RunOnUiThread(() => {
                 if (BirdClicked == 1)
                 {
+                    _Bird1.Click -= _Bird1_Click;
                     _Bird1.SetImageResource(Resource.Drawable.transps);
                     _Bird1.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird1.Animate().Y(-100).SetDuration(1500).Start();
@@ -936,12 +952,14 @@ namespace BirdWatch
                 }
                 else if (BirdClicked == 3)
                 {
+                    _Bird3.Click -= _Bird3_Click;
                     _Bird3.SetImageResource(Resource.Drawable.transps);
                     _Bird3.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird3.Animate().Y(-100).SetDuration(1500).Start();
                 }
                 else if (BirdClicked == 4)
                 {
+                    _Bird4.Click -= _Bird4_Click;
                     _Bird4.SetImageResource(Resource.Drawable.transps);
                     _Bird4.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird4.Animate().Y(-100).SetDuration(1500).Start();
@@ -1072,12 +1090,12 @@ namespace BirdWatch
             AbsoluteLayout layout_test = FindViewById<AbsoluteLayout>(Resource.Id.absone);
             for (int cview = 0; cview < layout_test.ChildCount; cview++)
             {
-                // Any child whose id is not RLContinue passes the second test on its own, so every
-                // child except RLContinue is collected and scaled.
-                if (!(layout_test.GetChildAt(cview).Id == Resource.Id.InstText && layout_test.GetChildAt(cview).Id == Resource.Id.BirdToSpot &&
-                        layout_test.GetChildAt(cview).Id == Resource.Id.TakePhotosText &&
-                    layout_test.GetChildAt(cview).Id == Resource.Id.correctbird &&
-                    layout_test.GetChildAt(cview).Id == Resource.Id.ContinueNext) ||
+                // Only a child whose id is none of these six, RLContinue among them, is collected
+                // and scaled.
+                if (!(layout_test.GetChildAt(cview).Id == Resource.Id.InstText || layout_test.GetChildAt(cview).Id == Resource.Id.BirdToSpot ||
+                        layout_test.GetChildAt(cview).Id == Resource.Id.TakePhotosText ||
+                    layout_test.GetChildAt(cview).Id == Resource.Id.correctbird ||
+                    layout_test.GetChildAt(cview).Id == Resource.Id.ContinueNext) &&
                     !(layout_test.GetChildAt(cview).Id == Resource.Id.RLContinue))
                 {
                     AllViewsParent.Add(layout_test.GetChildAt(cview));

@@ -52,8 +52,20 @@ namespace BirdWatch
         TextView _EndLevelText, TimerWithInst;
         public override void OnBackPressed()
         {
+            StopAllTimers();
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.antikatastasi_oxiselida, Resource.Animation.antikatastasi_oxiselida2);
+        }
+        /// <summary>
+        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// </summary>
+        private void StopAllTimers()
+        {
+            foreach (var timer in new[] { ChangeTextBirdTimer, scaleTimer, Level2Timer, inttimer, BirdAnimationTimer, TimeTick, StartLevel2,
+                StartTimer, GameTimer, HideTimer, HideCorrect, MoveMainChar, PipeTimer, BlinkSearching, HideWrong, HideMessageOnBird })
+            {
+                timer.Stop();
+            }
         }
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -237,6 +249,10 @@ namespace BirdWatch
                 MoveMainChar.Enabled = false;
                 PipeTimer.Enabled = false;
                 BlinkSearching.Enabled = false;
+                TimeTick.Enabled = false;
+                HideWrong.Enabled = false;
+                HideMessageOnBird.Enabled = false;
+                DisableAll();
                 RestartLevel = true;
 
                 if (MyValues.MyLanguage == 0) //English
@@ -340,6 +356,8 @@ namespace BirdWatch
 
         private void ContinueTXT_Click(object sender, EventArgs e)
         {
+            StopAllTimers();
+            MyPlayer.DisposeAll();
             if (RestartLevel)
             {
                 StartActivity(typeof(Level1bw2));
@@ -347,7 +365,6 @@ namespace BirdWatch
             }
             else
             {
-                MyPlayer.DisposeAll();
                 StartActivity(typeof(Level1bw3));
                 OverridePendingTransition(Resource.Animation.antikatastasi_oxiselida, Resource.Animation.antikatastasi_oxiselida2);
             }
@@ -607,20 +624,20 @@ namespace BirdWatch
 
         private void _Bird1_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 1; }
             BirdClick(_Bird1.GetX(), _Bird1.GetY(), true);
-            BirdClicked = 1;
         }
 
         private void _Bird2_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 2; }
             BirdClick(_Bird2.GetX(), _Bird2.GetY(), true);
-            BirdClicked = 2;
         }
 
         private void _Bird3_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 3; }
             BirdClick(_Bird3.GetX(), _Bird3.GetY(), true);
-            BirdClicked = 3;
         }
 
         private void _Bird4_Click(object sender, EventArgs e)
@@ -659,8 +676,8 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 4; }
                 BirdClick(_Bird4.GetX(), _Bird4.GetY(), false);
-                BirdClicked = 4;
             }
         }
 
@@ -700,8 +717,8 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 5; }
                 BirdClick(_Bird5.GetX(), _Bird5.GetY(), false);
-                BirdClicked = 5;
             }
         }
 
@@ -911,18 +928,21 @@ namespace BirdWatch
             {
                 if (BirdClicked == 1)
                 {
+                    _Bird1.Click -= _Bird1_Click;
                     _Bird1.SetImageResource(Resource.Drawable.transparent);
                     _Bird1.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird1.Animate().Y(-100).SetDuration(1500).Start();
                 }
                 else if (BirdClicked == 2)
                 {
+                    _Bird2.Click -= _Bird2_Click;
                     _Bird2.SetImageResource(Resource.Drawable.transparent);
                     _Bird2.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird2.Animate().Y(-100).SetDuration(1500).Start();
                 }
                 else if (BirdClicked == 3)
                 {
+                    _Bird3.Click -= _Bird3_Click;
                     _Bird3.SetImageResource(Resource.Drawable.transparent);
                     _Bird3.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird3.Animate().Y(-100).SetDuration(1500).Start();
@@ -1047,7 +1067,7 @@ namespace BirdWatch
 
             for (int i = 0; i < al1.ChildCount; i++)
             {
-                if (!((al1.GetChildAt(i).Id == Resource.Id.InstText) && (al1.GetChildAt(i).Id == Resource.Id._BirdToSpot2) && (al1.GetChildAt(i).Id == Resource.Id._TakePhotosText) && (al1.GetChildAt(i).Id == Resource.Id._correctbird) && (al1.GetChildAt(i).Id == Resource.Id.ContinueBTN)) || !(al1.GetChildAt(i).Id == Resource.Id.LLContinue))
+                if (!((al1.GetChildAt(i).Id == Resource.Id.InstText) || (al1.GetChildAt(i).Id == Resource.Id._BirdToSpot2) || (al1.GetChildAt(i).Id == Resource.Id._TakePhotosText) || (al1.GetChildAt(i).Id == Resource.Id._correctbird) || (al1.GetChildAt(i).Id == Resource.Id.ContinueBTN)) && !(al1.GetChildAt(i).Id == Resource.Id.LLContinue))
                 {
                     likeme.Add(al1.GetChildAt(i));
                 }

@@ -77,8 +77,20 @@ namespace BirdWatch
         /// </summary>
         public override void OnBackPressed()
         {
+            StopAllTimers();
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.do_nothing, Resource.Animation.slide_down);
+        }
+        /// <summary>
+        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// </summary>
+        private void StopAllTimers()
+        {
+            foreach (var timer in new[] { ChangeTextBirdTimer, scaleTimer, Level2Timer, inttimer, BirdAnimationTimer, TimeTick, StartLevel2,
+                StartTimer, GameTimer, HideTimer, HideCorrect, MoveMainChar, PipeTimer, BlinkSearching, HideWrong, HideMessageOnBird })
+            {
+                timer.Stop();
+            }
         }
         protected override void OnCreate(Android.OS.Bundle savedInstanceState)
         {
@@ -282,8 +294,8 @@ namespace BirdWatch
         }
         /// <summary>
         /// Fires each second once StartTimerIf1 enables it at difficulty 1. When the count reaches
-        /// 0, play stops and ContinueTXT becomes a retry button. The timer is never disabled on
-        /// that path, so the branch and the label update repeat every second after time runs out.
+        /// 0, play stops, the timer itself included, the birds are locked and ContinueTXT becomes a
+        /// retry button.
         /// </summary>
         private void TimeTick_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -300,6 +312,10 @@ namespace BirdWatch
                 MoveMainChar.Enabled = false;
                 PipeTimer.Enabled = false;
                 BlinkSearching.Enabled = false;
+                TimeTick.Enabled = false;
+                HideWrong.Enabled = false;
+                HideMessageOnBird.Enabled = false;
+                DisableAll();
                 // RestartLevel makes ContinueTXT reload this activity instead of going on to
                 // Level2bw1.
                 RestartLevel = true;
@@ -350,8 +366,7 @@ namespace BirdWatch
                     ContinueTXT.Clickable = true;
                 });
             }
-            // The label is refreshed on every tick, including the ticks after time has run out,
-            // where it keeps showing 0.
+            // The label is refreshed on every tick, the last one included, where it shows 0.
             if (MyValues.MyLanguage == 0)
             {
                 RunOnUiThread(() =>
@@ -387,11 +402,13 @@ namespace BirdWatch
         }
 
         /// <summary>
-        /// The activity has NoHistory set, so either start replaces this screen. Only the forward
-        /// path releases the players held in MyPlayer.
+        /// The activity has NoHistory set, so either start replaces this screen. Both paths stop
+        /// its timers and release the players held in MyPlayer.
         /// </summary>
         private void ContinueTXT_Click(object sender, EventArgs e)
         {
+            StopAllTimers();
+            MyPlayer.DisposeAll();
             if (RestartLevel)
             {
                 StartActivity(typeof(Level1bw3));
@@ -399,7 +416,6 @@ namespace BirdWatch
             }
             else
             {
-                MyPlayer.DisposeAll();
                 StartActivity(typeof(Level2bw1));
                 OverridePendingTransition(Resource.Animation.do_nothing, Resource.Animation.slide_down);
             }
@@ -659,14 +675,14 @@ namespace BirdWatch
         }
 
         /// <summary>
-        /// Birds 1, 3 and 5 are passed as correct. BirdClicked is written after BirdClick returns,
-        /// so during a walk a tap on another bird is ignored by BirdClick but still overwrites
-        /// BirdClicked. HideCorrect then uses that value to pick which bird to remove.
+        /// Birds 1, 3 and 5 are passed as correct. BirdClicked is written only when no walk is
+        /// running, so a tap that BirdClick ignores during a walk leaves it on the bird walked to.
+        /// HideCorrect then uses that value to pick which bird to remove.
         /// </summary>
         private void _Bird1_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 1; }
             BirdClick(_Bird1.GetX(), _Bird1.GetY(), true);
-            BirdClicked = 1;
         }
         /// <summary>
         /// A second tap on bird 2 after a walk to it has ended only replays the wrong-bird message.
@@ -710,14 +726,14 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 2; }
                 BirdClick(_Bird2.GetX(), _Bird2.GetY(), false);
-                BirdClicked = 2;
             }
         }
         private void _Bird3_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 3; }
             BirdClick(_Bird3.GetX(), _Bird3.GetY(), true);
-            BirdClicked = 3;
         }
         private void _Bird4_Click(object sender, EventArgs e)
         {
@@ -754,14 +770,14 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 4; }
                 BirdClick(_Bird4.GetX(), _Bird4.GetY(), false);
-                BirdClicked = 4;
             }
         }
         private void _Bird5_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 5; }
             BirdClick(_Bird5.GetX(), _Bird5.GetY(), true);
-            BirdClicked = 5;
         }
 
         /// <summary>
@@ -951,8 +967,8 @@ namespace BirdWatch
                     }
                 }
                 // Three correct birds end the level. Birds 1, 3 and 5 are the only correct ones,
-                // and each fades out after its photo. A correct bird tapped again before it has
-                // faded still counts.
+                // and each loses its click handler as it fades out after its photo, so it counts
+                // once.
                 CorrectBirdsFound++;
                 RunOnUiThread(() =>
                 {
@@ -1005,6 +1021,7 @@ namespace BirdWatch
             {
                 if (BirdClicked == 1)
                 {
+                    _Bird1.Click -= _Bird1_Click;
                     _Bird1.SetImageResource(Resource.Drawable.takenphotobird1);
                     _Bird1.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird1.Animate().Y(-100).SetDuration(1500).Start();
@@ -1015,6 +1032,7 @@ namespace BirdWatch
                 }
                 else if (BirdClicked == 3)
                 {
+                    _Bird3.Click -= _Bird3_Click;
                     _Bird3.SetImageResource(Resource.Drawable.takenphotobird1);
                     _Bird3.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird3.Animate().Y(-100).SetDuration(1500).Start();
@@ -1025,6 +1043,7 @@ namespace BirdWatch
                 }
                 else if (BirdClicked == 5)
                 {
+                    _Bird5.Click -= _Bird5_Click;
                     _Bird5.SetImageResource(Resource.Drawable.takenphotobird1);
                     _Bird5.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird5.Animate().Y(-100).SetDuration(1500).Start();
@@ -1089,6 +1108,7 @@ namespace BirdWatch
                 RunOnUiThread(() =>
                 {
                     TimerWithInst.Animate().Alpha(1).SetDuration(2000).Start();
+                    InstText.Animate().Alpha(1).SetDuration(2000).Start();
                     _LevelTextC.Animate().Alpha(1).SetDuration(2000).Start();
                     _ToHide1.Animate().Alpha(1).SetDuration(2000).Start();
                     _ToHide2.Animate().Alpha(1).SetDuration(2000).Start();
@@ -1154,9 +1174,8 @@ namespace BirdWatch
             // the timer thread.
             for (int i = 0; i < LLlay.ChildCount; ++i)
             {
-                // Every child is collected: a view's Id cannot equal all six of these Ids at once,
-                // so at least one inequality holds and the condition is true for every child.
-                if (LLlay.GetChildAt(i).Id != Resource.Id.InstText || LLlay.GetChildAt(i).Id != Resource.Id._BirdToSpot2 || LLlay.GetChildAt(i).Id != Resource.Id._TakePhotosText || LLlay.GetChildAt(i).Id != Resource.Id._correctbird || LLlay.GetChildAt(i).Id != Resource.Id.ContinueTXT || LLlay.GetChildAt(i).Id != Resource.Id.LLContinue)
+                // Only a child whose Id is none of these six is collected.
+                if (LLlay.GetChildAt(i).Id != Resource.Id.InstText && LLlay.GetChildAt(i).Id != Resource.Id._BirdToSpot2 && LLlay.GetChildAt(i).Id != Resource.Id._TakePhotosText && LLlay.GetChildAt(i).Id != Resource.Id._correctbird && LLlay.GetChildAt(i).Id != Resource.Id.ContinueTXT && LLlay.GetChildAt(i).Id != Resource.Id.LLContinue)
                 {
                     AllViews.Add(LLlay.GetChildAt(i));
                 }

@@ -54,9 +54,21 @@ namespace BirdWatch
         /// </summary>
         public override void OnBackPressed()
         {
+            StopAllTimers();
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.animationleft, Resource.Animation.animationright);
             return;
+        }
+        /// <summary>
+        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// </summary>
+        private void StopAllTimers()
+        {
+            foreach (var timer in new[] { ChangeTextBirdTimer, scaleTimer, Level2Timer, inttimer, BirdAnimationTimer, TimeTick, StartLevel2,
+                StartTimer, GameTimer, HideTimer, HideCorrect, MoveMainChar, PipeTimer, BlinkSearching, HideWrong, HideMessageOnBird })
+            {
+                timer.Stop();
+            }
         }
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -273,6 +285,10 @@ namespace BirdWatch
                 MoveMainChar.Enabled = false;
                 PipeTimer.Enabled = false;
                 BlinkSearching.Enabled = false;
+                TimeTick.Enabled = false;
+                HideWrong.Enabled = false;
+                HideMessageOnBird.Enabled = false;
+                DisableAll();
                 RestartLevel = true;
                 if (MyValues.MyLanguage == 0)
                 {
@@ -370,11 +386,13 @@ namespace BirdWatch
         }
         /// <summary>
         /// With RestartLevel set, this starts a new instance of this activity, so every counter and
-        /// timer starts again from its field initializer. Otherwise the shared players are disposed
-        /// before the next level starts.
+        /// timer starts again from its field initializer. Otherwise the next level starts. Either
+        /// way this screen's timers stop and the shared players are disposed first.
         /// </summary>
         private void ContinueTXT_Click(object sender, EventArgs e)
         {
+            StopAllTimers();
+            MyPlayer.DisposeAll();
             if (RestartLevel)
             {
                 StartActivity(typeof(Level2bw1));
@@ -382,7 +400,6 @@ namespace BirdWatch
             }
             else
             {
-                MyPlayer.DisposeAll();
                 StartActivity(typeof(Level2bw2));
                 OverridePendingTransition(Resource.Animation.animationleft, Resource.Animation.animationright);
             }
@@ -677,14 +694,14 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 1; }
                 BirdClick(_Bird1.GetX(), _Bird1.GetY(), false);
-                BirdClicked = 1;
             }
         }
         private void _Bird2_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 2; }
             BirdClick(_Bird2.GetX(), _Bird2.GetY(), true);
-            BirdClicked = 2;
 
         }
         private void _Bird3_Click(object sender, EventArgs e)
@@ -710,21 +727,21 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 3; }
                 BirdClick(_Bird3.GetX(), _Bird3.GetY(), false);
-                BirdClicked = 3;
             }
 
         }
         private void _Bird4_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 4; }
             BirdClick(_Bird4.GetX(), _Bird4.GetY(), true);
-            BirdClicked = 4;
 
         }
         private void _Bird5_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 5; }
             BirdClick(_Bird5.GetX(), _Bird5.GetY(), true);
-            BirdClicked = 5;
         }
         /// <summary>
         /// Set by BirdClick and read when the walk ends, so MoveMainChar_Elapsed knows whether the
@@ -948,6 +965,7 @@ namespace BirdWatch
                 }
                 else if (BirdClicked == 2)
                 {
+                    _Bird2.Click -= _Bird2_Click;
                     _Bird2.SetImageResource(Resource.Drawable.dummybird);
                     _Bird2.Animate().Alpha(0f).SetDuration(1250).Start();
                     _Bird2.Animate().Y(-100).SetDuration(1500).Start();
@@ -958,12 +976,14 @@ namespace BirdWatch
                 }
                 else if (BirdClicked == 4)
                 {
+                    _Bird4.Click -= _Bird4_Click;
                     _Bird4.SetImageResource(Resource.Drawable.dummybird);
                     _Bird4.Animate().Alpha(0f).SetDuration(1250).Start();
                     _Bird4.Animate().Y(-100).SetDuration(1500).Start();
                 }
                 else if (BirdClicked == 5)
                 {
+                    _Bird5.Click -= _Bird5_Click;
                     _Bird5.SetImageResource(Resource.Drawable.dummybird);
                     _Bird5.Animate().Alpha(0f).SetDuration(1250).Start();
                     _Bird5.Animate().Y(-100).SetDuration(1500).Start();
@@ -1024,6 +1044,7 @@ namespace BirdWatch
                 RunOnUiThread(() =>
                 {
                     TimerWithInst.Animate().Alpha(1f).SetDuration(2000).Start();
+                    InstText.Animate().Alpha(1f).SetDuration(2000).Start();
                     _LevelTextC.Animate().Alpha(1f).SetDuration(2000).Start();
                     _ToHide1.Animate().Alpha(1f).SetDuration(2000).Start();
                     _ToHide2.Animate().Alpha(1f).SetDuration(2000).Start();
@@ -1087,7 +1108,7 @@ namespace BirdWatch
 
             AbsoluteLayout MyAbsLayout = FindViewById<AbsoluteLayout>(Resource.Id.MyAbsLayout);
             for (int i = 0; i < MyAbsLayout.ChildCount; ++i)
-                if (MyAbsLayout.GetChildAt(i).Id != Resource.Id.InstText || MyAbsLayout.GetChildAt(i).Id != Resource.Id._BirdToSpot2 || MyAbsLayout.GetChildAt(i).Id != Resource.Id._TakePhotosText || MyAbsLayout.GetChildAt(i).Id != Resource.Id._correctbird || MyAbsLayout.GetChildAt(i).Id != Resource.Id.ContinueTXT || MyAbsLayout.GetChildAt(i).Id != Resource.Id.LLContinue)
+                if (MyAbsLayout.GetChildAt(i).Id != Resource.Id.InstText && MyAbsLayout.GetChildAt(i).Id != Resource.Id._BirdToSpot2 && MyAbsLayout.GetChildAt(i).Id != Resource.Id._TakePhotosText && MyAbsLayout.GetChildAt(i).Id != Resource.Id._correctbird && MyAbsLayout.GetChildAt(i).Id != Resource.Id.ContinueTXT && MyAbsLayout.GetChildAt(i).Id != Resource.Id.LLContinue)
                 {
                     ViewsToScale.Add(MyAbsLayout.GetChildAt(i));
                 }

@@ -69,14 +69,26 @@ namespace BirdWatch
         int CorrectBirdsFound = 0;
         bool BusyMoving = false;
         /// <summary>
-        /// Back always returns to MainActivity, whatever the game state. The level's timers are not
-        /// stopped here.
+        /// Back always returns to MainActivity, whatever the game state. The level's timers are
+        /// stopped first.
         /// </summary>
         public override void OnBackPressed()
         {
+            StopAllTimers();
             //Create intent and call main activity
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.slideright, Resource.Animation.slideleft);
+        }
+        /// <summary>
+        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// </summary>
+        private void StopAllTimers()
+        {
+            foreach (var timer in new[] { ChangeTextBirdTimer, scaleTimer, Level2Timer, inttimer, BirdAnimationTimer, TimeTick, StartLevel2,
+                StartTimer, GameTimer, HideTimer, HideCorrect, MoveMainChar, PipeTimer, BlinkSearching, HideWrong, HideMessageOnBird })
+            {
+                timer.Stop();
+            }
         }
         /// <summary>
         /// Timers fire on thread-pool threads, so every view change in their handlers goes through
@@ -299,6 +311,10 @@ namespace BirdWatch
 
                 PipeTimer.Enabled = false;
                 BlinkSearching.Enabled = false;
+                TimeTick.Enabled = false;
+                HideWrong.Enabled = false;
+                HideMessageOnBird.Enabled = false;
+                DisableAll();
                 // This makes ContinueTXT restart this level instead of moving on to Level2bw3.
                 RestartLevel = true;
                 if (MyValues.MyLanguage == 0)
@@ -368,8 +384,8 @@ namespace BirdWatch
                     ContinueTXT.Clickable = true;
                 });
             }
-            // The countdown text is rewritten on every tick, including after time runs out, so it
-            // shows 0 from then on.
+            // The countdown text is rewritten on every tick, the last one included, so it shows 0
+            // from then on.
             if (MyValues.MyLanguage == 0)
             {
                 RunOnUiThread(() =>
@@ -410,6 +426,8 @@ namespace BirdWatch
         /// </summary>
         private void ContinueTXT_Click(object sender, EventArgs e)
         {
+            StopAllTimers();
+            MyPlayer.DisposeAll();
             if (RestartLevel == true)
             {
                 StartActivity(typeof(Level2bw2));
@@ -417,9 +435,6 @@ namespace BirdWatch
             }
             else
             {
-                // The audio players are released only when moving on to the next level, not when
-                // retrying.
-                MyPlayer.DisposeAll();
                 StartActivity(typeof(Level2bw3));
                 OverridePendingTransition(Resource.Animation.slideright, Resource.Animation.slideleft);
             }
@@ -714,22 +729,20 @@ namespace BirdWatch
         {
             // Birds 1 to 3 are the correct picks. They go straight to BirdClick with CorrectB true
             // and have no repeat-tap branch.
+            if (BusyMoving == false) { BirdClicked = 1; }
             BirdClick(_Bird1.GetX(), _Bird1.GetY(), true);
-            // BirdClicked is set even when BirdClick ignored the tap because a walk was in
-            // progress. HideCorrect_Elapsed uses this value to pick which bird to remove.
-            BirdClicked = 1;
         }
 
         private void _Bird2_Click(object sender, EventArgs e)
         {
+            if (BusyMoving == false) { BirdClicked = 2; }
             BirdClick(_Bird2.GetX(), _Bird2.GetY(), true);
-            BirdClicked = 2;
         }
 
         private void _Bird3_Click(object sender, EventArgs e)
         {
+            if (BusyMoving == false) { BirdClicked = 3; }
             BirdClick(_Bird3.GetX(), _Bird3.GetY(), true);
-            BirdClicked = 3;
         }
 
         private void _Bird4_Click(object sender, EventArgs e)
@@ -770,8 +783,8 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 4; }
                 BirdClick(_Bird4.GetX(), _Bird4.GetY(), false);
-                BirdClicked = 4;
             }
         }
 
@@ -812,8 +825,8 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 5; }
                 BirdClick(_Bird5.GetX(), _Bird5.GetY(), false);
-                BirdClicked = 5;
             }
         }
         /// <summary>
@@ -1052,18 +1065,21 @@ namespace BirdWatch
                 {
                     // Correct birds switch to a different image and fly up off screen. Wrong birds
                     // (4 and 5) only fade out.
+                    _Bird1.Click -= _Bird1_Click;
                     _Bird1.SetImageResource(Resource.Drawable.smallerhiddenbird);
                     _Bird1.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird1.Animate().Y(-100).SetDuration(1500).Start();
                 }
                 else if (BirdClicked == 2)
                 {
+                    _Bird2.Click -= _Bird2_Click;
                     _Bird2.SetImageResource(Resource.Drawable.smallerhiddenbird);
                     _Bird2.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird2.Animate().Y(-100).SetDuration(1500).Start();
                 }
                 else if (BirdClicked == 3)
                 {
+                    _Bird3.Click -= _Bird3_Click;
                     _Bird3.SetImageResource(Resource.Drawable.smallerhiddenbird);
                     _Bird3.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird3.Animate().Y(-100).SetDuration(1500).Start();
@@ -1136,6 +1152,7 @@ namespace BirdWatch
                 {
 
                     TimerWithInst.Animate().Alpha(1).SetDuration(2000).Start();
+                    InstText.Animate().Alpha(1).SetDuration(2000).Start();
                     _LevelTextC.Animate().Alpha(1).SetDuration(2000).Start();
                     _ToHide1.Animate().Alpha(1).SetDuration(2000).Start();
                     _ToHide2.Animate().Alpha(1).SetDuration(2000).Start();

@@ -72,8 +72,8 @@ namespace BirdWatch
         int PipeCounter = 1;
         int BirdGlowCounter = 1;
         /// <summary>
-        /// Number of the last bird tapped (1..5), or 0 before any tap. HideCorrect_Elapsed reads it
-        /// to choose which bird to remove.
+        /// Number of the last bird tapped while idle (1..5), or 0 before any tap.
+        /// HideCorrect_Elapsed reads it to choose which bird to remove.
         /// </summary>
         int BirdClicked = 0;
         /// <summary>
@@ -122,13 +122,25 @@ namespace BirdWatch
         /// </summary>
         bool BusyMoving = false;
         /// <summary>
-        /// Back always opens MainActivity with a fade instead of closing the level, and ignores any
+        /// Back always opens MainActivity with a fade instead of closing the level, and stops the
         /// timers still running here.
         /// </summary>
         public override void OnBackPressed()
         {
+            StopAllTimers();
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.fadein, Resource.Animation.fadeout);
+        }
+        /// <summary>
+        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// </summary>
+        private void StopAllTimers()
+        {
+            foreach (var timer in new[] { ChangeTextBirdTimer, scaleTimer, Level2Timer, inttimer, BirdAnimationTimer, TimeTick, StartLevel2,
+                StartTimer, GameTimer, HideTimer, HideCorrect, MoveMainChar, PipeTimer, BlinkSearching, HideWrong, HideMessageOnBird })
+            {
+                timer.Stop();
+            }
         }
         /// <summary>
         /// Every System.Timers.Timer raises Elapsed on a thread-pool thread, not the UI thread, so
@@ -318,6 +330,10 @@ namespace BirdWatch
                 MoveMainChar.Enabled = false;
                 PipeTimer.Enabled = false;
                 BlinkSearching.Enabled = false;
+                TimeTick.Enabled = false;
+                HideWrong.Enabled = false;
+                HideMessageOnBird.Enabled = false;
+                DisableAll();
                 // Makes ContinueTXT_Click reload this level instead of advancing.
                 RestartLevel = true;
                 if (MyValues.MyLanguage == 0)
@@ -421,6 +437,8 @@ namespace BirdWatch
         /// </summary>
         private void ContinueTXT_Click(object sender, EventArgs e)
         {
+            StopAllTimers();
+            MyPlayer.DisposeAll();
             if (RestartLevel)
             {
                 StartActivity(typeof(Level2bw3));
@@ -428,9 +446,6 @@ namespace BirdWatch
             }
             else
             {
-                // Sound players are released only when moving on to the next level, not when the
-                // level restarts.
-                MyPlayer.DisposeAll();
                 StartActivity(typeof(Level3bw1));
                 OverridePendingTransition(Resource.Animation.fadein, Resource.Animation.fadeout);
             }
@@ -721,10 +736,8 @@ namespace BirdWatch
         /// </summary>
         private void _Bird1_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 1; }
             BirdClick(_Bird1.GetX(), _Bird1.GetY(), true);
-            // BirdClicked is set after BirdClick returns, and it is set even when BirdClick
-            // ignored the tap because a walk was in progress.
-            BirdClicked = 1;
         }
 
         /// <summary>
@@ -767,8 +780,8 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 2; }
                 BirdClick(_Bird2.GetX(), _Bird2.GetY(), false);
-                BirdClicked = 2;
             }
         }
 
@@ -810,8 +823,8 @@ namespace BirdWatch
             }
             else
             {
+                if (!BusyMoving) { BirdClicked = 3; }
                 BirdClick(_Bird3.GetX(), _Bird3.GetY(), false);
-                BirdClicked = 3;
             }
         }
 
@@ -820,8 +833,8 @@ namespace BirdWatch
         /// </summary>
         private void _Bird4_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 4; }
             BirdClick(_Bird4.GetX(), _Bird4.GetY(), true);
-            BirdClicked = 4;
         }
 
         /// <summary>
@@ -829,8 +842,8 @@ namespace BirdWatch
         /// </summary>
         private void _Bird5_Click(object sender, EventArgs e)
         {
+            if (!BusyMoving) { BirdClicked = 5; }
             BirdClick(_Bird5.GetX(), _Bird5.GetY(), true);
-            BirdClicked = 5;
         }
 
         /// <summary>
@@ -1066,6 +1079,7 @@ namespace BirdWatch
                 {
                     // Correct birds are swapped to the hidden image, faded out and moved above the
                     // top edge (Y = -100). Wrong birds are only faded out.
+                    _Bird1.Click -= _Bird1_Click;
                     _Bird1.SetImageResource(Resource.Drawable.BirdHidden);
                     _Bird1.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird1.Animate().Y(-100).SetDuration(1500).Start();
@@ -1081,12 +1095,14 @@ namespace BirdWatch
                 }
                 else if (BirdClicked == 4)
                 {
+                    _Bird4.Click -= _Bird4_Click;
                     _Bird4.SetImageResource(Resource.Drawable.BirdHidden);
                     _Bird4.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird4.Animate().Y(-100).SetDuration(1500).Start();
                 }
                 else if (BirdClicked == 5)
                 {
+                    _Bird5.Click -= _Bird5_Click;
                     _Bird5.SetImageResource(Resource.Drawable.BirdHidden);
                     _Bird5.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird5.Animate().Y(-100).SetDuration(1500).Start();
@@ -1149,6 +1165,7 @@ namespace BirdWatch
                 RunOnUiThread(() =>
                 {
                     TimerWithInst.Animate().Alpha(1).SetDuration(2000).Start();
+                    InstText.Animate().Alpha(1).SetDuration(2000).Start();
                     _LevelTextC.Animate().Alpha(1).SetDuration(2000).Start();
                     _ToHide1.Animate().Alpha(1).SetDuration(2000).Start();
                     _ToHide2.Animate().Alpha(1).SetDuration(2000).Start();

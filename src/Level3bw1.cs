@@ -45,6 +45,7 @@ namespace BirdWatch
         ImageView _BirdToSpot, _BirdToSpot2, _correctbird, _mainchar;
         ImageView[] _Birds, _ToHide;
         readonly List<View> Scene = new List<View>();
+        readonly List<Timer> Timers = new List<Timer>();
         View[] Hint;
         readonly bool[] Photographed = new bool[5];
         int TimerCounter = 1, PipeCounter = 0, BirdGlowCounter = 1, BirdClicked = 0, CorrectBirdsFound = 0;
@@ -55,6 +56,7 @@ namespace BirdWatch
 
         public override void OnBackPressed()
         {
+            StopAllTimers();
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.fadein, Resource.Animation.fadeout);
         }
@@ -134,7 +136,16 @@ namespace BirdWatch
         {
             var timer = new Timer(interval) { AutoReset = autoReset };
             timer.Elapsed += elapsed;
+            Timers.Add(timer);
             return timer;
+        }
+
+        /// <summary>
+        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// </summary>
+        private void StopAllTimers()
+        {
+            Timers.ForEach(timer => timer.Stop());
         }
 
         /// <summary>
@@ -173,7 +184,8 @@ namespace BirdWatch
         }
 
         /// <summary>
-        /// Once a second from 189. At 0 play stops and ContinueTXT offers to restart the level.
+        /// Once a second from 189. At 0 play stops, the birds are locked and ContinueTXT offers to
+        /// restart the level.
         /// </summary>
         private void TimeTick_Elapsed(object sender, ElapsedEventArgs e)
         {
@@ -185,6 +197,8 @@ namespace BirdWatch
             {
                 StopTimers();
                 TimeTick.Enabled = false;
+                HideWrong.Enabled = false;
+                DisableAll();
                 RestartLevel = true;
                 RunOnUiThread(() =>
                 {
@@ -204,13 +218,14 @@ namespace BirdWatch
         /// </summary>
         private void ContinueTXT_Click(object sender, EventArgs e)
         {
+            StopAllTimers();
+            MyPlayer.DisposeAll();
             if (RestartLevel)
             {
                 StartActivity(typeof(Level3bw1));
             }
             else
             {
-                MyPlayer.DisposeAll();
                 StartActivity(typeof(Level3bw3));
             }
             OverridePendingTransition(Resource.Animation.fadein, Resource.Animation.fadeout);

@@ -32,10 +32,10 @@ namespace BirdWatch
         int PipeCounter = 1;
         int BirdGlowCounter = 1;
         /// <summary>
-        /// Last tapped target: 1..5 are _Bird1.._Bird5 and 6..10 are _itm1.._itm5; 0 means nothing
-        /// tapped yet. A second tap on the same wrong target while idle plays the hint without
-        /// moving the character, and HideCorrect_Elapsed reads this value to pick which bird to
-        /// fade.
+        /// Last target tapped while idle: 1..5 are _Bird1.._Bird5 and 6..10 are _itm1.._itm5; 0
+        /// means nothing tapped yet. A second tap on the same wrong target while idle plays the
+        /// hint without moving the character, and HideCorrect_Elapsed reads this value to pick
+        /// which bird to fade.
         /// </summary>
         int BirdClicked = 0;
         /// <summary>
@@ -98,8 +98,20 @@ namespace BirdWatch
         /// </summary>
         public override void OnBackPressed()
         {
+            StopAllTimers();
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.abc_slide_in_top, Resource.Animation.abc_slide_out_bottom);
+        }
+        /// <summary>
+        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// </summary>
+        private void StopAllTimers()
+        {
+            foreach (var timer in new[] { ChangeTextBirdTimer, scaleTimer, Level2Timer, inttimer, BirdAnimationTimer, TimeTick, StartLevel2,
+                StartTimer, GameTimer, HideTimer, HideCorrect, MoveMainChar, PipeTimer, BlinkSearching, HideWrong, HideMessageOnBird })
+            {
+                timer.Stop();
+            }
         }
 
         /// <summary>
@@ -349,10 +361,8 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 6; }
                 BirdClick(_itm1.GetX(), _itm1.GetY(), false);
-                // Assigned after BirdClick even when BirdClick ignored the tap because BusyMoving
-                // was set.
-                BirdClicked = 6;
             }
         }
         private void _itm2_Click(object sender, EventArgs e)
@@ -390,8 +400,8 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 7; }
                 BirdClick(_itm2.GetX(), _itm2.GetY(), false);
-                BirdClicked = 7;
             }
         }
         private void _itm3_Click(object sender, EventArgs e)
@@ -429,8 +439,8 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 8; }
                 BirdClick(_itm3.GetX(), _itm3.GetY(), false);
-                BirdClicked = 8;
             }
         }
         private void _itm4_Click(object sender, EventArgs e)
@@ -468,8 +478,8 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 9; }
                 BirdClick(_itm4.GetX(), _itm4.GetY(), false);
-                BirdClicked = 9;
             }
         }
         private void _itm5_Click(object sender, EventArgs e)
@@ -507,8 +517,8 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 10; }
                 BirdClick(_itm5.GetX(), _itm5.GetY(), false);
-                BirdClicked = 10;
             }
         }
 
@@ -643,8 +653,8 @@ namespace BirdWatch
         }
         /// <summary>
         /// Runs once per second while the countdown is on. At 0 it stops the game timers, hides the
-        /// scene and turns Continue into a retry button. TimeTick itself keeps running, so this
-        /// branch repeats each tick.
+        /// scene, locks the birds and items and turns Continue into a retry button. TimeTick itself
+        /// stops there too.
         /// </summary>
         private void TimeTick_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
@@ -663,6 +673,11 @@ namespace BirdWatch
                 MoveMainChar.Enabled = false;
                 PipeTimer.Enabled = false;
                 BlinkSearching.Enabled = false;
+                TimeTick.Enabled = false;
+                HideWrong.Enabled = false;
+                HideMessageOnBird.Enabled = false;
+                DisableAll();
+                DisableAllItems();
                 // Must be set before ContinueTXT becomes clickable below, so that a tap restarts
                 // the level instead of going to the menu.
                 RestartLevel = true;
@@ -731,7 +746,7 @@ namespace BirdWatch
                 });
 
             }
-            // Runs on every tick, including after the timeout, so the text keeps showing 0.
+            // Runs on every tick, the timeout's included, so the text ends on 0.
             if (MyValues.MyLanguage == 0)
             {
                 RunOnUiThread(() =>
@@ -766,11 +781,13 @@ namespace BirdWatch
 
         }
         /// <summary>
-        /// RestartLevel picks between a fresh copy of this level and the menu. Only the menu path
-        /// calls MyPlayer.DisposeAll.
+        /// RestartLevel picks between a fresh copy of this level and the menu. Both paths stop the
+        /// timers and call MyPlayer.DisposeAll.
         /// </summary>
         private void ContinueTXT_Click(object sender, EventArgs e)
         {
+            StopAllTimers();
+            MyPlayer.DisposeAll();
             if (RestartLevel == true)
             {
                 // Starting a new instance is how the level restarts; NoHistory discards this one.
@@ -779,7 +796,6 @@ namespace BirdWatch
             }
             else
             {
-                MyPlayer.DisposeAll();
                 StartActivity(typeof(MainActivity));
                 OverridePendingTransition(Resource.Animation.abc_slide_in_top, Resource.Animation.abc_slide_out_bottom);
             }
@@ -1088,8 +1104,8 @@ namespace BirdWatch
         /// </summary>
         private void _Bird1_Click(object sender, EventArgs e)
         {
+            if (BusyMoving == false) { BirdClicked = 1; }
             BirdClick(_Bird1.GetX(), _Bird1.GetY(), true);
-            BirdClicked = 1;
         }
         /// <summary>
         /// _Bird2 and _Bird5 are wrong birds: they pass false and give the repeat-tap hint when
@@ -1130,19 +1146,19 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 2; }
                 BirdClick(_Bird2.GetX(), _Bird2.GetY(), false);
-                BirdClicked = 2;
             }
         }
         private void _Bird3_Click(object sender, EventArgs e)
         {
+            if (BusyMoving == false) { BirdClicked = 3; }
             BirdClick(_Bird3.GetX(), _Bird3.GetY(), true);
-            BirdClicked = 3;
         }
         private void _Bird4_Click(object sender, EventArgs e)
         {
+            if (BusyMoving == false) { BirdClicked = 4; }
             BirdClick(_Bird4.GetX(), _Bird4.GetY(), true);
-            BirdClicked = 4;
         }
         private void _Bird5_Click(object sender, EventArgs e)
         {
@@ -1179,8 +1195,8 @@ namespace BirdWatch
             }
             else
             {
+                if (BusyMoving == false) { BirdClicked = 5; }
                 BirdClick(_Bird5.GetX(), _Bird5.GetY(), false);
-                BirdClicked = 5;
             }
         }
 
@@ -1424,6 +1440,7 @@ namespace BirdWatch
             {
                 if (BirdClicked == 1)
                 {
+                    _Bird1.Click -= _Bird1_Click;
                     _Bird1.SetImageResource(Resource.Drawable.BirdTrans3);
                     _Bird1.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird1.Animate().Y(-100).SetDuration(1500).Start();
@@ -1434,12 +1451,14 @@ namespace BirdWatch
                 }
                 else if (BirdClicked == 3)
                 {
+                    _Bird3.Click -= _Bird3_Click;
                     _Bird3.SetImageResource(Resource.Drawable.BirdTrans3);
                     _Bird3.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird3.Animate().Y(-100).SetDuration(1500).Start();
                 }
                 else if (BirdClicked == 4)
                 {
+                    _Bird4.Click -= _Bird4_Click;
                     _Bird4.SetImageResource(Resource.Drawable.BirdTrans3);
                     _Bird4.Animate().Alpha(0).SetDuration(1250).Start();
                     _Bird4.Animate().Y(-100).SetDuration(1500).Start();
@@ -1507,6 +1526,7 @@ namespace BirdWatch
                 RunOnUiThread(() =>
                 {
                     TimerWithInst.Animate().Alpha(1).SetDuration(2000).Start();
+                    InstText.Animate().Alpha(1).SetDuration(2000).Start();
                     _LevelTextC.Animate().Alpha(1).SetDuration(2000).Start();
                     _itm1.Animate().Alpha(1).SetDuration(2000).Start();
                     _itm2.Animate().Alpha(1).SetDuration(2000).Start();

@@ -42,11 +42,12 @@ namespace BirdWatch
 
         /// <summary>
         /// Throws if StartMedia has not run first, because the player is still null. The player is
-        /// stopped but not released, and the context argument is not used.
+        /// stopped and released, and the context argument is not used.
         /// </summary>
         public static bool StopMedia(Context mycon)
         {
             player.Stop();
+            player.Release();
             return true;
         }
 
