@@ -141,7 +141,8 @@ namespace BirdWatch
         }
 
         /// <summary>
-        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// Stops every timer of this screen, so that none of them fires on it once it is left or
+        /// its time has run out.
         /// </summary>
         private void StopAllTimers()
         {
@@ -195,9 +196,7 @@ namespace BirdWatch
             }
             else
             {
-                StopTimers();
-                TimeTick.Enabled = false;
-                HideWrong.Enabled = false;
+                StopAllTimers();
                 DisableAll();
                 RestartLevel = true;
                 RunOnUiThread(() =>
