@@ -485,7 +485,7 @@ namespace BirdWatch
                 RunOnUiThread(() =>
                 {
                     _TakePhotosText.Text = "TRY AGAIN!\nTAKE PHOTO OF THE BLUE BIRD!";
-                    _BirdToSpot2.SetImageResource(2131165409);
+                    _BirdToSpot2.SetImageResource(Resource.Drawable.tap);
                 });
             }
             else if (MyValues.MyLanguage == 1)
@@ -493,7 +493,7 @@ namespace BirdWatch
                 RunOnUiThread(() =>
                 {
                     _TakePhotosText.Text = "ΠΡΟΣΠΑΘΗΣΕ ΞΑΝΑ!\nΒΡΕΣ ΤΟ ΜΠΛΕ ΠΟΥΛΑΚΙ!";
-                    _BirdToSpot2.SetImageResource(2131165409);
+                    _BirdToSpot2.SetImageResource(Resource.Drawable.tap);
                 });
             }
             else if (MyValues.MyLanguage == 2)
@@ -501,7 +501,7 @@ namespace BirdWatch
                 RunOnUiThread(() =>
                 {
                     _TakePhotosText.Text = "Incearca din nou!\nHai sa fotografiem pasarea albastra!";
-                    _BirdToSpot2.SetImageResource(2131165409);
+                    _BirdToSpot2.SetImageResource(Resource.Drawable.tap);
                 });
             }
             else if (MyValues.MyLanguage == 3)
@@ -509,7 +509,7 @@ namespace BirdWatch
                 RunOnUiThread(() =>
                 {
                     _TakePhotosText.Text = "Ritenta!\nScegli l’immagine dell’uccello blu!";
-                    _BirdToSpot2.SetImageResource(2131165409);
+                    _BirdToSpot2.SetImageResource(Resource.Drawable.tap);
                 });
             }
         }
