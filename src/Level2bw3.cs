@@ -881,18 +881,18 @@ namespace BirdWatch
                 {
                     yToMove = birdy - 80;
                 }
-                // 57.29577951308232 is 180/π, so this converts radians to degrees. The offset of
-                // ±90 turns the angle so the character faces the bird. The left and right branches
-                // differ because Atan only covers half a turn.
+                // 180/π converts radians to degrees. The offset of ±90 turns the angle so the
+                // character faces the bird. The left and right branches differ because Atan only
+                // covers half a turn.
                 try
                 {
                     if (birdx < sx)
                     {
-                        TargetAngle = Convert.ToSingle(System.Math.Atan((birdy - sy) / (birdx - sx)) * 57.29577951308232 - 90);
+                        TargetAngle = Convert.ToSingle(Math.Atan((birdy - sy) / (birdx - sx)) * (180 / Math.PI) - 90);
                     }
                     else
                     {
-                        TargetAngle = Convert.ToSingle(90 + (System.Math.Atan((birdy - sy) / (birdx - sx))) * 57.29577951308232);
+                        TargetAngle = Convert.ToSingle(90 + (Math.Atan((birdy - sy) / (birdx - sx))) * (180 / Math.PI));
                     }
                 }
                 catch (Exception)
