@@ -1060,8 +1060,8 @@ namespace BirdWatch
             DisplayMetrics displayMetrics = this.Resources.DisplayMetrics;
             int MyHeight = displayMetrics.HeightPixels;
             int MyWidth = displayMetrics.WidthPixels;
-            double ScaleWidth = ((double)MyWidth / (double)1920);
-            double ScaleHeight = ((double)MyHeight / (double)1080);
+            double ScaleWidth = MyWidth / 1920d;
+            double ScaleHeight = MyHeight / 1080d;
             List<View> likeme = new List<View>();
             AbsoluteLayout al1 = FindViewById<AbsoluteLayout>(Resource.Id.AbsULayout);
 
@@ -1077,8 +1077,8 @@ namespace BirdWatch
             {
                 RunOnUiThread(() =>
                 {
-                    ScaleWidth = ((double)MyWidth / (double)2000);
-                    ScaleHeight = ((double)MyHeight / (double)1200);
+                    ScaleWidth = MyWidth / 2000d;
+                    ScaleHeight = MyHeight / 1200d;
                     cview.Animate().X(cview.GetX() * Convert.ToSingle(ScaleWidth)).SetDuration(2500).Start();
                     cview.Animate().Y(cview.GetY() * Convert.ToSingle(ScaleHeight)).SetDuration(2500).Start();
 

@@ -1164,8 +1164,8 @@ namespace BirdWatch
             DisplayMetrics metrics = Resources.DisplayMetrics;
             int MyHeight = metrics.HeightPixels;
             int MyWidth = metrics.WidthPixels;
-            double ScaleWidth = (double)MyWidth / (double)1920;
-            double ScaleHeight = (double)MyHeight / (double)1080;
+            double ScaleWidth = MyWidth / 1920d;
+            double ScaleHeight = MyHeight / 1080d;
 
             List<View> AllViews = new List<View>();
             AbsoluteLayout LLlay = FindViewById<AbsoluteLayout>(Resource.Id.LLlay);
@@ -1187,8 +1187,8 @@ namespace BirdWatch
                     // These divisors replace the 1920 and 1080 set above, so positions and sizes
                     // here scale against 2000 by 1200. On a 1000-pixel-high screen the height
                     // factor is 1000/1200, about 0.83.
-                    ScaleWidth = (double)MyWidth / (double)2000;
-                    ScaleHeight = (double)MyHeight / (double)1200;
+                    ScaleWidth = MyWidth / 2000d;
+                    ScaleHeight = MyHeight / 1200d;
                     // Both moves read the view's current X and Y when the lambda runs, so the
                     // result depends on where the layout placed the view before this timer fired.
                     cview.Animate().X(cview.GetX() * Convert.ToSingle(ScaleWidth)).SetDuration(2500).Start();

@@ -844,7 +844,7 @@ namespace BirdWatch
                 BusyMoving = true;
                 float MainCharX = _mainchar.GetX();
                 float MainCharY = _mainchar.GetY();
-                double TargetAngle = 0;
+                float TargetAngle = 0;
                 float xToMove = 0;
                 float yToMove = 0;
 
@@ -895,7 +895,7 @@ namespace BirdWatch
                 {
                     _mainchar.Animate().X(xToMove).SetDuration(3000).Start();
                     _mainchar.Animate().Y(yToMove).SetDuration(3000).Start();
-                    _mainchar.Animate().Rotation(Convert.ToSingle(TargetAngle)).SetDuration(1000).Start();
+                    _mainchar.Animate().Rotation(TargetAngle).SetDuration(1000).Start();
                 });
 
 

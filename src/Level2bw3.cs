@@ -1230,8 +1230,8 @@ namespace BirdWatch
 
             // These 1920×1080 ratios are replaced inside the loop by 2000×1200 ratios before they
             // are used.
-            double ScaleWidth = MyWidth / (double)1920;
-            double ScaleHeight = MyHeight / (double)1080;
+            double ScaleWidth = MyWidth / 1920d;
+            double ScaleHeight = MyHeight / 1080d;
 
             List<Android.Views.View> Mylist = new List<Android.Views.View>();
 
@@ -1249,10 +1249,10 @@ namespace BirdWatch
                 {
                     // Example: a 1000 px wide screen gives ScaleWidth 0.5, so x = 800 moves to
                     // 400.
-                    ScaleWidth = MyWidth / (double)2000;
-                    ScaleHeight = MyHeight / (double)1200;
-                    cview.Animate().X((float)(cview.GetX() * Convert.ToSingle(ScaleWidth))).SetDuration(2500).Start();
-                    cview.Animate().Y((float)(cview.GetY() * Convert.ToSingle(ScaleHeight))).SetDuration(2500).Start();
+                    ScaleWidth = MyWidth / 2000d;
+                    ScaleHeight = MyHeight / 1200d;
+                    cview.Animate().X(cview.GetX() * Convert.ToSingle(ScaleWidth)).SetDuration(2500).Start();
+                    cview.Animate().Y(cview.GetY() * Convert.ToSingle(ScaleHeight)).SetDuration(2500).Start();
                     // ScaleXBy adds to the current scale. Subtracting 1 turns the ratio into that
                     // difference, so the final scale equals the ratio: 0.5 − 1 = −0.5, and 1 − 0.5
                     // = 0.5. Both branches do the same thing, and a ratio of exactly 1 gives no
@@ -1281,8 +1281,8 @@ namespace BirdWatch
                     {
                         ScaleHeight = 0;
                     }
-                    cview.Animate().ScaleXBy((float)Convert.ToSingle(ScaleWidth)).SetDuration(2500).Start();
-                    cview.Animate().ScaleYBy((float)Convert.ToSingle(ScaleHeight)).SetDuration(2500).Start();
+                    cview.Animate().ScaleXBy(Convert.ToSingle(ScaleWidth)).SetDuration(2500).Start();
+                    cview.Animate().ScaleYBy(Convert.ToSingle(ScaleHeight)).SetDuration(2500).Start();
                 });
             }
         }
