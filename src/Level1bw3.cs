@@ -853,10 +853,6 @@ namespace BirdWatch
 
 
             }
-            else
-            {
-
-            }
         }
 
         /// <summary>

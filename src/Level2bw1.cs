@@ -57,7 +57,6 @@ namespace BirdWatch
             StopAllTimers();
             StartActivity(typeof(MainActivity));
             OverridePendingTransition(Resource.Animation.animationleft, Resource.Animation.animationright);
-            return;
         }
         /// <summary>
         /// Stops every timer of this screen, so that none of them fires on it once it is left.
@@ -217,8 +216,6 @@ namespace BirdWatch
             // Only difficulty 1 has a countdown. Other difficulties show the prompt without a
             // timer.
             StartTimerIf1();
-
-            return;
         }
         /// <summary>
         /// On difficulty 1, starts the countdown. On any other difficulty, writes the untimed
@@ -816,10 +813,6 @@ namespace BirdWatch
                 MoveMainChar.Interval = 3000;
                 MoveMainChar.Enabled = true;
             }
-            else
-            {
-
-            }
         }
 
         /// <summary>
@@ -1093,9 +1086,6 @@ namespace BirdWatch
             }
 
             TimerCounter += 1;
-
-
-            return;
         }
         private void ToScale2()
         {
@@ -1117,15 +1107,10 @@ namespace BirdWatch
             {
                 RunOnUiThread(() =>
                 {
-
-                    {
-                        // These reference sizes replace the 1920x1080 values computed above for
-                        // every view that is actually scaled.
-                        ScaleWidth = MyWidth / 2000d;
-                    }
-                    {
-                        ScaleHeight = MyHeight / 1200d;
-                    }
+                    // These reference sizes replace the 1920x1080 values computed above for
+                    // every view that is actually scaled.
+                    ScaleWidth = MyWidth / 2000d;
+                    ScaleHeight = MyHeight / 1200d;
                     cview.Animate().X(cview.GetX() * Convert.ToSingle(ScaleWidth)).SetDuration(2500).Start();
                     cview.Animate().Y(cview.GetY() * Convert.ToSingle(ScaleHeight)).SetDuration(2500).Start();
                     // ScaleXBy and ScaleYBy add to the current scale, so the factor is turned into

@@ -904,10 +904,6 @@ namespace BirdWatch
                 MoveMainChar.Interval = 3000;
                 MoveMainChar.Enabled = true;
             }
-            else
-            {
-
-            }
         }
         /// <summary>
         /// This cycles the character through four poses every 750 ms, with the second pose used

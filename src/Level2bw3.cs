@@ -913,10 +913,6 @@ namespace BirdWatch
                 MoveMainChar.Interval = 3000;
                 MoveMainChar.Enabled = true;
             }
-            else
-            {
-
-            }
         }
 
         /// <summary>

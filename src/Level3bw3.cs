@@ -593,10 +593,6 @@ namespace BirdWatch
                 MoveMainChar.Interval = 3000;
                 MoveMainChar.Enabled = true;
             }
-            else
-            {
-
-            }
         }
         private void DisableAllItems()
         {
@@ -1272,10 +1268,6 @@ namespace BirdWatch
                 // Re-enabling a one-shot timer re-arms it. It fires 3 s from here, when the walk
                 // animation ends.
                 MoveMainChar.Enabled = true;
-            }
-            else
-            {
-
             }
         }
 
