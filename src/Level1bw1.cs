@@ -1079,32 +1079,31 @@ namespace BirdWatch
 
         private void ToScale2()
         {
-            DisplayMetrics displaxy;
-            displaxy = Resources.DisplayMetrics;
-            int MyHeight = displaxy.HeightPixels;
-            int MyWidth = displaxy.WidthPixels;
+            DisplayMetrics displayMetrics = Resources.DisplayMetrics;
+            int MyHeight = displayMetrics.HeightPixels;
+            int MyWidth = displayMetrics.WidthPixels;
             // These two values are overwritten inside the loop below before they are used.
             double ScaleWidth = MyWidth / 1920d;
             double ScaleHeight = MyHeight / 1080d;
-            List<View> AllViewsParent = new List<View>();
-            AbsoluteLayout layout_test = FindViewById<AbsoluteLayout>(Resource.Id.absone);
-            for (int cview = 0; cview < layout_test.ChildCount; cview++)
+            List<View> ViewsToScale = new List<View>();
+            AbsoluteLayout root = FindViewById<AbsoluteLayout>(Resource.Id.absone);
+            for (int i = 0; i < root.ChildCount; i++)
             {
                 // Only a child whose id is none of these six, RLContinue among them, is collected
                 // and scaled.
-                if (!(layout_test.GetChildAt(cview).Id == Resource.Id.InstText || layout_test.GetChildAt(cview).Id == Resource.Id.BirdToSpot ||
-                        layout_test.GetChildAt(cview).Id == Resource.Id.TakePhotosText ||
-                    layout_test.GetChildAt(cview).Id == Resource.Id.correctbird ||
-                    layout_test.GetChildAt(cview).Id == Resource.Id.ContinueNext) &&
-                    !(layout_test.GetChildAt(cview).Id == Resource.Id.RLContinue))
+                if (!(root.GetChildAt(i).Id == Resource.Id.InstText || root.GetChildAt(i).Id == Resource.Id.BirdToSpot ||
+                        root.GetChildAt(i).Id == Resource.Id.TakePhotosText ||
+                    root.GetChildAt(i).Id == Resource.Id.correctbird ||
+                    root.GetChildAt(i).Id == Resource.Id.ContinueNext) &&
+                    !(root.GetChildAt(i).Id == Resource.Id.RLContinue))
                 {
-                    AllViewsParent.Add(layout_test.GetChildAt(cview));
+                    ViewsToScale.Add(root.GetChildAt(i));
                 }
             }
             // Each captured view's current X and Y are multiplied by width/2000 and height/1200,
             // not the 1920 and 1080 computed above. On a 1000x600 screen both factors are 0.5, so
             // a view at (400, 300) animates to (200, 150).
-            foreach (View cview in AllViewsParent)
+            foreach (View cview in ViewsToScale)
             {
                 RunOnUiThread(() => {
                     ScaleWidth = MyWidth / 2000d;

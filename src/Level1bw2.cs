@@ -1062,18 +1062,18 @@ namespace BirdWatch
             int MyWidth = displayMetrics.WidthPixels;
             double ScaleWidth = MyWidth / 1920d;
             double ScaleHeight = MyHeight / 1080d;
-            List<View> likeme = new List<View>();
-            AbsoluteLayout al1 = FindViewById<AbsoluteLayout>(Resource.Id.AbsULayout);
+            List<View> ViewsToScale = new List<View>();
+            AbsoluteLayout root = FindViewById<AbsoluteLayout>(Resource.Id.AbsULayout);
 
-            for (int i = 0; i < al1.ChildCount; i++)
+            for (int i = 0; i < root.ChildCount; i++)
             {
-                if (!((al1.GetChildAt(i).Id == Resource.Id.InstText) || (al1.GetChildAt(i).Id == Resource.Id._BirdToSpot2) || (al1.GetChildAt(i).Id == Resource.Id._TakePhotosText) || (al1.GetChildAt(i).Id == Resource.Id._correctbird) || (al1.GetChildAt(i).Id == Resource.Id.ContinueBTN)) && !(al1.GetChildAt(i).Id == Resource.Id.LLContinue))
+                if (!((root.GetChildAt(i).Id == Resource.Id.InstText) || (root.GetChildAt(i).Id == Resource.Id._BirdToSpot2) || (root.GetChildAt(i).Id == Resource.Id._TakePhotosText) || (root.GetChildAt(i).Id == Resource.Id._correctbird) || (root.GetChildAt(i).Id == Resource.Id.ContinueBTN)) && !(root.GetChildAt(i).Id == Resource.Id.LLContinue))
                 {
-                    likeme.Add(al1.GetChildAt(i));
+                    ViewsToScale.Add(root.GetChildAt(i));
                 }
             }
 
-            foreach (View cview in likeme)
+            foreach (View cview in ViewsToScale)
             {
                 RunOnUiThread(() =>
                 {

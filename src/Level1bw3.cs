@@ -1163,7 +1163,7 @@ namespace BirdWatch
             double ScaleWidth = MyWidth / 1920d;
             double ScaleHeight = MyHeight / 1080d;
 
-            List<View> AllViews = new List<View>();
+            List<View> ViewsToScale = new List<View>();
             AbsoluteLayout LLlay = FindViewById<AbsoluteLayout>(Resource.Id.LLlay);
 
             // FindViewById returns null if the layout has no LLlay, and then ChildCount throws on
@@ -1173,10 +1173,10 @@ namespace BirdWatch
                 // Only a child whose Id is none of these six is collected.
                 if (LLlay.GetChildAt(i).Id != Resource.Id.InstText && LLlay.GetChildAt(i).Id != Resource.Id._BirdToSpot2 && LLlay.GetChildAt(i).Id != Resource.Id._TakePhotosText && LLlay.GetChildAt(i).Id != Resource.Id._correctbird && LLlay.GetChildAt(i).Id != Resource.Id.ContinueTXT && LLlay.GetChildAt(i).Id != Resource.Id.LLContinue)
                 {
-                    AllViews.Add(LLlay.GetChildAt(i));
+                    ViewsToScale.Add(LLlay.GetChildAt(i));
                 }
             }
-            foreach (View cview in AllViews)
+            foreach (View cview in ViewsToScale)
             {
                 RunOnUiThread(() =>
                 {

@@ -1209,9 +1209,9 @@ namespace BirdWatch
         }
         private void ToScale2()
         {
-            DisplayMetrics mydm = Resources.DisplayMetrics;
-            int MyHeight = mydm.HeightPixels;
-            int MyWidth = mydm.WidthPixels;
+            DisplayMetrics displayMetrics = Resources.DisplayMetrics;
+            int MyHeight = displayMetrics.HeightPixels;
+            int MyWidth = displayMetrics.WidthPixels;
             double ScaleWidth = MyWidth / 1920.00;
             double ScaleHeight = MyHeight / 1080.00;
             List<Android.Views.View> RestOfViews = new List<Android.Views.View>();

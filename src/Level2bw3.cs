@@ -1229,17 +1229,17 @@ namespace BirdWatch
             double ScaleWidth = MyWidth / 1920d;
             double ScaleHeight = MyHeight / 1080d;
 
-            List<Android.Views.View> Mylist = new List<Android.Views.View>();
+            List<Android.Views.View> ViewsToScale = new List<Android.Views.View>();
 
             AbsoluteLayout ParentLayout = this.FindViewById<AbsoluteLayout>(Resource.Id.LevelTwoBW1);
             for (int i = 0; i < ParentLayout.ChildCount; i++)
             {
                 if (ParentLayout.GetChildAt(i).Id != Resource.Id.InstructionText && ParentLayout.GetChildAt(i).Id != Resource.Id.BirdToSpot2 && ParentLayout.GetChildAt(i).Id != Resource.Id.TakePhotosText && ParentLayout.GetChildAt(i).Id != Resource.Id.correctbird && ParentLayout.GetChildAt(i).Id != Resource.Id.ContinueTXT && ParentLayout.GetChildAt(i).Id != Resource.Id.LLContinue)
                 {
-                    Mylist.Add(ParentLayout.GetChildAt(i));
+                    ViewsToScale.Add(ParentLayout.GetChildAt(i));
                 }
             }
-            foreach (Android.Views.View cview in Mylist)
+            foreach (Android.Views.View cview in ViewsToScale)
             {
                 RunOnUiThread(() =>
                 {

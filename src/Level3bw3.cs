@@ -534,8 +534,8 @@ namespace BirdWatch
                 DisableAll();
                 CorrectItem = CorrectI;
                 BusyMoving = true;
-                float SunFlowerX = _mainchar.GetX();
-                float SunFlowerY = _mainchar.GetY();
+                float MainCharX = _mainchar.GetX();
+                float MainCharY = _mainchar.GetY();
 
                 float TargetAngle = 0;
                 float xToMove = 0, yToMove = 0;
@@ -543,7 +543,7 @@ namespace BirdWatch
                 // The target is set 80 px short of the item on each axis, toward the side the
                 // character comes from, so the sprite stops beside it rather than on top of it.
                 // Example: character x 900, item x 400 gives xToMove 480.
-                if (SunFlowerX > itmx)
+                if (MainCharX > itmx)
                 {
                     xToMove = itmx + 80;
                 }
@@ -552,7 +552,7 @@ namespace BirdWatch
                     xToMove = itmx - 80;
                 }
 
-                if (SunFlowerY > itmy)
+                if (MainCharY > itmy)
                 {
                     yToMove = itmy + 80;
                 }
@@ -563,16 +563,16 @@ namespace BirdWatch
                 /**ROTATION**/
                 try
                 {
-                    if (itmx < SunFlowerX)
+                    if (itmx < MainCharX)
                     {
                         // Atan of the slope, converted to degrees, with ±90 to turn the sprite
                         // toward the target on each side. Float division by zero when x is equal
                         // yields infinity rather than an exception, so Atan returns ±90°.
-                        TargetAngle = Convert.ToSingle((Math.Atan((itmy - SunFlowerY) / (itmx - SunFlowerX))) * (180 / Math.PI) - 90);
+                        TargetAngle = Convert.ToSingle((Math.Atan((itmy - MainCharY) / (itmx - MainCharX))) * (180 / Math.PI) - 90);
                     }
                     else
                     {
-                        TargetAngle = Convert.ToSingle(90 + (Math.Atan((itmy - SunFlowerY) / (itmx - SunFlowerX))) * (180 / Math.PI));
+                        TargetAngle = Convert.ToSingle(90 + (Math.Atan((itmy - MainCharY) / (itmx - MainCharX))) * (180 / Math.PI));
                     }
                 }
                 catch (Exception)
@@ -1210,15 +1210,15 @@ namespace BirdWatch
                 CorrectBird = CorrectB;
                 // Set before the animation starts, so a second tap during the walk is dropped.
                 BusyMoving = true;
-                float SunFlowerX = _mainchar.GetX();
-                float SunFlowerY = _mainchar.GetY();
+                float MainCharX = _mainchar.GetX();
+                float MainCharY = _mainchar.GetY();
 
                 float TargetAngle = 0;
                 float xToMove = 0, yToMove = 0;
 
                 // Stops 80 px short of the bird on each axis, on the side the character approaches
                 // from. Example: character y 700, bird y 300 gives yToMove 380.
-                if (SunFlowerX > birdx)
+                if (MainCharX > birdx)
                 {
                     xToMove = birdx + 80;
                 }
@@ -1227,7 +1227,7 @@ namespace BirdWatch
                     xToMove = birdx - 80;
                 }
 
-                if (SunFlowerY > birdy)
+                if (MainCharY > birdy)
                 {
                     yToMove = birdy + 80;
                 }
@@ -1238,15 +1238,15 @@ namespace BirdWatch
                 /**ROTATION**/
                 try
                 {
-                    if (birdx < SunFlowerX)
+                    if (birdx < MainCharX)
                     {
                         // Example: character at (900,700), bird at (400,300): atan(400/500) ≈
                         // 38.7°, minus 90 gives about -51.3°.
-                        TargetAngle = Convert.ToSingle((Math.Atan((birdy - SunFlowerY) / (birdx - SunFlowerX))) * (180 / Math.PI) - 90);
+                        TargetAngle = Convert.ToSingle((Math.Atan((birdy - MainCharY) / (birdx - MainCharX))) * (180 / Math.PI) - 90);
                     }
                     else
                     {
-                        TargetAngle = Convert.ToSingle(90 + (Math.Atan((birdy - SunFlowerY) / (birdx - SunFlowerX))) * (180 / Math.PI));
+                        TargetAngle = Convert.ToSingle(90 + (Math.Atan((birdy - MainCharY) / (birdx - MainCharX))) * (180 / Math.PI));
                     }
                 }
                 catch (Exception)
@@ -1582,24 +1582,24 @@ namespace BirdWatch
         /// </summary>
         private void ToScale2()
         {
-            var x = Resources.DisplayMetrics;
+            var displayMetrics = Resources.DisplayMetrics;
 
-            int MyHeight = x.HeightPixels;
-            int MyWidth = x.WidthPixels;
+            int MyHeight = displayMetrics.HeightPixels;
+            int MyWidth = displayMetrics.WidthPixels;
             // These 1920/1080 values are replaced inside the UI lambda below before they are used.
             double ScaleWidth = MyWidth / 1920.0;
             double ScaleHeight = MyHeight / 1080.0;
 
-            List<View> rl = new List<View>();
+            List<View> ViewsToScale = new List<View>();
             AbsoluteLayout root = FindViewById<AbsoluteLayout>(Resource.Id.absRoot);
             for (int i = 0; i < root.ChildCount; i++)
             {
                 if ((root.GetChildAt(i).Id != Resource.Id.tvInst) && (root.GetChildAt(i).Id != Resource.Id.BirdToSpot2) && (root.GetChildAt(i).Id != Resource.Id.TakePhotosText) && (root.GetChildAt(i).Id != Resource.Id.CorrectBird) && (root.GetChildAt(i).Id != Resource.Id.Continue) && (root.GetChildAt(i).Id != Resource.Id.LLContinue))
                 {
-                    rl.Add(root.GetChildAt(i));
+                    ViewsToScale.Add(root.GetChildAt(i));
                 }
             }
-            foreach (View cview in rl)
+            foreach (View cview in ViewsToScale)
             {
                 RunOnUiThread(() =>
                 {
