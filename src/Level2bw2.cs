@@ -295,8 +295,8 @@ namespace BirdWatch
 
         private void TimeTick_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            // The countdown goes from 189 down to 0. Once it reaches 0, each further tick runs the
-            // time-up branch again, because TimeTick keeps its AutoReset and is not stopped here.
+            // The countdown goes from 189 down to 0. The tick after it reaches 0 runs the time-up
+            // branch, which stops TimeTick with the other timers.
             if (SecondsRemaining > 0)
                 SecondsRemaining--;
             else
