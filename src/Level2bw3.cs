@@ -857,15 +857,15 @@ namespace BirdWatch
                 DisableAll();
                 CorrectBird = CorrectB;
                 BusyMoving = true;
-                float sx = _mainchar.GetX();
-                float sy = _mainchar.GetY();
+                float MainCharX = _mainchar.GetX();
+                float MainCharY = _mainchar.GetY();
                 float TargetAngle = 0;
                 float xToMove = 0;
                 float yToMove = 0;
                 // The character stops 80 px short of the bird on the side it comes from, so it
                 // does not cover the bird. For example, with the character at x = 500 and the bird
                 // at x = 1200, it stops at x = 1120.
-                if (sx > birdx)
+                if (MainCharX > birdx)
                 {
                     xToMove = birdx + 80;
                 }
@@ -873,7 +873,7 @@ namespace BirdWatch
                 {
                     xToMove = birdx - 80;
                 }
-                if (sy > birdy)
+                if (MainCharY > birdy)
                 {
                     yToMove = birdy + 80;
                 }
@@ -886,13 +886,13 @@ namespace BirdWatch
                 // covers half a turn.
                 try
                 {
-                    if (birdx < sx)
+                    if (birdx < MainCharX)
                     {
-                        TargetAngle = Convert.ToSingle(Math.Atan((birdy - sy) / (birdx - sx)) * (180 / Math.PI) - 90);
+                        TargetAngle = Convert.ToSingle(Math.Atan((birdy - MainCharY) / (birdx - MainCharX)) * (180 / Math.PI) - 90);
                     }
                     else
                     {
-                        TargetAngle = Convert.ToSingle(90 + (Math.Atan((birdy - sy) / (birdx - sx))) * (180 / Math.PI));
+                        TargetAngle = Convert.ToSingle(90 + (Math.Atan((birdy - MainCharY) / (birdx - MainCharX))) * (180 / Math.PI));
                     }
                 }
                 catch (Exception)
