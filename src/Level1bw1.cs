@@ -85,7 +85,8 @@ namespace BirdWatch
             OverridePendingTransition(Resource.Animation.slideRight_in, Resource.Animation.slideRight_out);
         }
         /// <summary>
-        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// Stops every timer of this screen, so that none of them fires on it once it is left or
+        /// its time has run out.
         /// </summary>
         private void StopAllTimers()
         {
@@ -274,16 +275,7 @@ namespace BirdWatch
             }
             else
             {
-                StartTimer.Enabled = false;
-                GameTimer.Enabled = false;
-                HideTimer.Enabled = false;
-                HideCorrect.Enabled = false;
-                MoveMainChar.Enabled = false;
-                PipeTimer.Enabled = false;
-                BlinkSearching.Enabled = false;
-                TimeTick.Enabled = false;
-                HideWrong.Enabled = false;
-                HideMessageOnBird.Enabled = false;
+                StopAllTimers();
                 DisableAll();
                 RestartLevel = true;
                 if(MyValues.MyLanguage == 0)

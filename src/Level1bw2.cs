@@ -57,7 +57,8 @@ namespace BirdWatch
             OverridePendingTransition(Resource.Animation.antikatastasi_oxiselida, Resource.Animation.antikatastasi_oxiselida2);
         }
         /// <summary>
-        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// Stops every timer of this screen, so that none of them fires on it once it is left or
+        /// its time has run out.
         /// </summary>
         private void StopAllTimers()
         {
@@ -242,16 +243,7 @@ namespace BirdWatch
             }
             else
             {
-                StartTimer.Enabled = false;
-                GameTimer.Enabled = false;
-                HideTimer.Enabled = false;
-                HideCorrect.Enabled = false;
-                MoveMainChar.Enabled = false;
-                PipeTimer.Enabled = false;
-                BlinkSearching.Enabled = false;
-                TimeTick.Enabled = false;
-                HideWrong.Enabled = false;
-                HideMessageOnBird.Enabled = false;
+                StopAllTimers();
                 DisableAll();
                 RestartLevel = true;
 

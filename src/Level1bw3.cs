@@ -82,7 +82,8 @@ namespace BirdWatch
             OverridePendingTransition(Resource.Animation.do_nothing, Resource.Animation.slide_down);
         }
         /// <summary>
-        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// Stops every timer of this screen, so that none of them fires on it once it is left or
+        /// its time has run out.
         /// </summary>
         private void StopAllTimers()
         {
@@ -305,16 +306,7 @@ namespace BirdWatch
             }
             else
             {
-                StartTimer.Enabled = false;
-                GameTimer.Enabled = false;
-                HideTimer.Enabled = false;
-                HideCorrect.Enabled = false;
-                MoveMainChar.Enabled = false;
-                PipeTimer.Enabled = false;
-                BlinkSearching.Enabled = false;
-                TimeTick.Enabled = false;
-                HideWrong.Enabled = false;
-                HideMessageOnBird.Enabled = false;
+                StopAllTimers();
                 DisableAll();
                 // RestartLevel makes ContinueTXT reload this activity instead of going on to
                 // Level2bw1.

@@ -59,7 +59,8 @@ namespace BirdWatch
             OverridePendingTransition(Resource.Animation.animationleft, Resource.Animation.animationright);
         }
         /// <summary>
-        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// Stops every timer of this screen, so that none of them fires on it once it is left or
+        /// its time has run out.
         /// </summary>
         private void StopAllTimers()
         {
@@ -274,17 +275,7 @@ namespace BirdWatch
             else
             {
                 //try again
-                StartTimer.Enabled = false;
-                GameTimer.Enabled = false;
-                HideTimer.Enabled = false;
-                HideCorrect.Enabled = false;
-
-                MoveMainChar.Enabled = false;
-                PipeTimer.Enabled = false;
-                BlinkSearching.Enabled = false;
-                TimeTick.Enabled = false;
-                HideWrong.Enabled = false;
-                HideMessageOnBird.Enabled = false;
+                StopAllTimers();
                 DisableAll();
                 RestartLevel = true;
                 if (MyValues.MyLanguage == 0)

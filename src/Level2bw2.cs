@@ -80,7 +80,8 @@ namespace BirdWatch
             OverridePendingTransition(Resource.Animation.slideright, Resource.Animation.slideleft);
         }
         /// <summary>
-        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// Stops every timer of this screen, so that none of them fires on it once it is left or
+        /// its time has run out.
         /// </summary>
         private void StopAllTimers()
         {
@@ -301,19 +302,7 @@ namespace BirdWatch
                 SecondsRemaining--;
             else
             {
-                StartTimer.Enabled = false;
-                GameTimer.Enabled = false;
-                HideTimer.Enabled = false;
-                HideCorrect.Enabled = false;
-
-
-                MoveMainChar.Enabled = false;
-
-                PipeTimer.Enabled = false;
-                BlinkSearching.Enabled = false;
-                TimeTick.Enabled = false;
-                HideWrong.Enabled = false;
-                HideMessageOnBird.Enabled = false;
+                StopAllTimers();
                 DisableAll();
                 // This makes ContinueTXT restart this level instead of moving on to Level2bw3.
                 RestartLevel = true;

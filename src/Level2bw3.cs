@@ -132,7 +132,8 @@ namespace BirdWatch
             OverridePendingTransition(Resource.Animation.fadein, Resource.Animation.fadeout);
         }
         /// <summary>
-        /// Stops every timer of this screen, so that none of them fires on it once it is left.
+        /// Stops every timer of this screen, so that none of them fires on it once it is left or
+        /// its time has run out.
         /// </summary>
         private void StopAllTimers()
         {
@@ -323,16 +324,7 @@ namespace BirdWatch
             }
             else
             {
-                StartTimer.Enabled = false;
-                GameTimer.Enabled = false;
-                HideTimer.Enabled = false;
-                HideCorrect.Enabled = false;
-                MoveMainChar.Enabled = false;
-                PipeTimer.Enabled = false;
-                BlinkSearching.Enabled = false;
-                TimeTick.Enabled = false;
-                HideWrong.Enabled = false;
-                HideMessageOnBird.Enabled = false;
+                StopAllTimers();
                 DisableAll();
                 // Makes ContinueTXT_Click reload this level instead of advancing.
                 RestartLevel = true;
